@@ -1,0 +1,11 @@
+using System.Data.Entity;
+
+namespace AngularJSCURD.Models
+{
+    public class AngularDBEntities : DbContext
+    {
+        public AngularDBEntities() : base("name=AngularDBEntities") { }
+
+        public DbSet<Employee> Employees { get; set; }
+    }
+}

@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts the site, checks each job and stops what it started
+# Starts the site and checks each job
 cd "$(dirname "$0")"
 setsid ./run.sh > run.log 2>&1 &
 pid=$!
@@ -20,6 +20,7 @@ check Insert_Employee ${E}Insert_Employee "افزودن با موفقیت" -d '{
 check Get_AllEmployee ${E}Get_AllEmployee '"Emp_Name":"Test","Emp_City":"Tabriz"'
 id=$(curl -s $B/${E}Get_AllEmployee | grep -o '[0-9]*,"Emp_Name":"Test' | tail -1 | cut -d, -f1)
 check Update_Employee ${E}Update_Employee "بروز رسانی با موفقیت" -d "{\"Emp_Id\":$id,\"Emp_City\":\"Yazd\"}"
+curl -sf "$B/${E}Delete_Employee?Emp_Id=$id"
 check Get_EmployeeById "${E}Get_EmployeeById?Id=$id" '"Emp_City":"Yazd"'
 check "Update_Employee, no such id" ${E}Update_Employee "لطفا دوباره" -d '{"Emp_Id":0}'
 check Delete_Employee ${E}Delete_Employee "حذف با موفیقت" -d "{\"Emp_Id\":$id}"

@@ -44,6 +44,7 @@ namespace AngularJSCURD.Controllers
 
 
         }
+        [HttpPost]
         public string Insert_Employee(Employee Employe)
         {
             var message = "";
@@ -66,6 +67,7 @@ namespace AngularJSCURD.Controllers
         }
 
 
+        [HttpPost]
         public string Delete_Employee(Employee Emp)
         {
             var message = "";
@@ -94,6 +96,7 @@ namespace AngularJSCURD.Controllers
             return message;
         }
 
+        [HttpPost]
         public string Update_Employee(Employee Emp)
         {
             var message = "";

@@ -7,8 +7,8 @@ namespace AngularJSCURD
     {
         protected void Application_Start()
         {
-            RouteTable.Routes.MapRoute("Default", "{controller}/{action}/{id}",
-                new { controller = "Home", action = "Index", id = UrlParameter.Optional });
+            RouteTable.Routes.MapRoute("Default", "{controller}/{action}",
+                new { controller = "Home", action = "Index" });
         }
     }
 }

@@ -104,7 +104,6 @@ namespace AngularJSCURD.Controllers
             {
                 using (AngularDBEntities db=new AngularDBEntities())
                 {
-                    var v = db.Entry(Emp);
                     var exisitingEmployee = db.Employees.Where(s => s.Emp_Id == Emp.Emp_Id).FirstOrDefault();
                     if (exisitingEmployee == null)
                     {

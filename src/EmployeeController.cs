@@ -37,8 +37,8 @@ namespace AngularJSCURD.Controllers
             {
                 int emp_id=int.Parse(Id);
               
-                Employee list = db.Employees.Find(emp_id);
-                return Json(list, JsonRequestBehavior.AllowGet);
+                Employee employee = db.Employees.Find(emp_id);
+                return Json(employee, JsonRequestBehavior.AllowGet);
 
             }
 
